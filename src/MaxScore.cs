@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MaxScore : MonoBehaviour {
+
+	void Start ()
+    {
+       
+        GetComponent<Text>().text = PlayerPrefs.GetInt("Score").ToString();
+    }
+   
+}
