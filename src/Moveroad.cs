@@ -27,7 +27,7 @@ public class Moveroad : MonoBehaviour {
         if (!Player.lose)
         {
             transform.Translate(new Vector3(0f, speed, 0f));
-            score = score + speed * -10f;
+            score = score + speed * 10f;
             if (transform.position.y > 6f)
             {
 
