@@ -160,7 +160,7 @@ public static class PlayerPrefs
 public static class Application
 {
     public static string openedURL { get; private set; }
-    public static string persistentDataPath => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-data")).FullName;
+    public static readonly string persistentDataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-data")).FullName;
 
     public static void OpenURL(string url) => System.Console.WriteLine("open " + (openedURL = url));
 }
