@@ -87,8 +87,8 @@ public class Player : MonoBehaviour
             if (adv >= 3)
             {
 
-                AppodealAds.Unity.Api.Appodeal.isLoaded(AppodealAds.Unity.Api.Appodeal.INTERSTITIAL);
-                AppodealAds.Unity.Api.Appodeal.show(AppodealAds.Unity.Api.Appodeal.INTERSTITIAL);
+                if (AppodealAds.Unity.Api.Appodeal.isLoaded(AppodealAds.Unity.Api.Appodeal.INTERSTITIAL))
+                    AppodealAds.Unity.Api.Appodeal.show(AppodealAds.Unity.Api.Appodeal.INTERSTITIAL);
 
                 adv = 0;
             }
@@ -98,7 +98,6 @@ public class Player : MonoBehaviour
                  
                 PlayerPrefs.SetInt("Score", count);
             }
-            AppodealAds.Unity.Api.Appodeal.show(AppodealAds.Unity.Api.Appodeal.INTERSTITIAL);
         }
     }
     void OnAdLoaded(System.Object sender, System.EventArgs e)

@@ -6,7 +6,7 @@ public class Scale : MonoBehaviour
    
 
     public GameObject fuelall;
-    float mytimer = 100;
+    float mytimer;
     // Use this for initialization
     void Start()
     {
@@ -18,10 +18,10 @@ public class Scale : MonoBehaviour
     void Update()
     {
         
-        mytimer = 100;
         mytimer -= Time.deltaTime;
-        if (mytimer / mytimer == 1)
+        while (mytimer <= 0)
         {
+            mytimer += 1f / 60;
             fuelall.transform.position = new Vector3(fuelall.transform.position.x - 0.0011f, fuelall.transform.position.y, fuelall.transform.position.z);
             fuelall.transform.localScale = new Vector3(fuelall.transform.localScale.x - 0.001f, 1, 1);
 

@@ -121,13 +121,14 @@ public class GameTests
         Assert.NotNull(Find("Explosion"));
         Run(16);
         Assert.Null(Find("Explosion"));
-        for (int round = 0; round < 2; round++)
+        for (int round = 0; round < 5; round++)
         {
+            Appodeal.loaded = round > 1;
             Load("Main");
             Run(7);
             Hit("bomb");
         }
-        Assert.Equal(shows + 4, Appodeal.shows);
+        Assert.Equal(shows + 1, Appodeal.shows);
         Load("Intro");
         Assert.Equal("2", Text("Best"));
     }
@@ -147,7 +148,7 @@ public class GameTests
     public void FuelBarEmptiesThenGoes()
     {
         Load("Main");
-        Run(990);
+        Run(260);
         Assert.NotNull(Find("Fuel"));
         Run(20);
         Assert.Null(Find("Fuel"));
