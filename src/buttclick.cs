@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class buttclick : MonoBehaviour {
 
-	public buttclick()
-    { 
-    }
-
     private void OnMouseDown()
     {
 

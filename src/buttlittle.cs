@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class buttlittle : MonoBehaviour {
 
-	public buttlittle()
-    { 
-    }
-
     private void OnMouseDown()
     {
 
