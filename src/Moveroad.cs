@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class Moveroad : MonoBehaviour {
 
     public GUIStyle mystyle;
-    private float score, data, fuelpos;
+    private float score, best, fuelpos;
 
     private float speed = 0.07f;
 
@@ -16,7 +16,7 @@ public class Moveroad : MonoBehaviour {
         {
             StreamReader sr = new StreamReader(path);
 
-            data = float.Parse(sr.ReadLine());
+            best = float.Parse(sr.ReadLine());
             sr.Close();
         }
     }
@@ -34,7 +34,7 @@ public class Moveroad : MonoBehaviour {
                 transform.position = new Vector3(0f, -6f, 0f);
 
             }
-            if (score > data)
+            if (score > best)
             {
                 StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/score.gd");
                 sw.WriteLine(score);
